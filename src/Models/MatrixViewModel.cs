@@ -7,7 +7,7 @@ namespace Mvc_Examples.Models
     {
         public string MatrixName { get; set; }
         public string MatrixDescription { get; set; }
-        public MatrixEntry[][] Matrix;
+        public MatrixEntry[][] Matrix { get; set; }
     }
     public class MatrixEntry
     {

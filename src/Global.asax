@@ -1,0 +1,1 @@
+<%@ Application Inherits="Mvc_Examples.MvcApplication" %>
